@@ -16,7 +16,6 @@ namespace Elnolor
 
         public void InitAfterUserCreate()
         {
-            IMalNode channel = MalNode;
         }
 
         public void InitAfterLoad()

@@ -177,7 +177,6 @@ namespace Elnolor
         /// </summary>
         public string ValidateSerialNumber(Object newValue)
         {
-            IMalNode kelvinDevice = MalNode; 
             string strError = Resource.ResourceManager.GetString("K8055_Device_In_Use");
 
             List<IMalNode> kelvinDeviceList = this.MalNode.ParentMalNode.ChildMalNodeList;

@@ -84,14 +84,12 @@ namespace Elnolor
             double dSampleRate = 0;
 
             // Check Device 
-            IMalNode k8055Node = newChildNode;
-
             if (newChildNode.Name == "K8055")
             {
                 // Update channels SR
                 newChildNode.Comment = "K8055 Device";
 
-                List<IMalNode> kelvinDeviceList = k8055Node.ChildMalNodeList;
+                List<IMalNode> kelvinDeviceList = newChildNode.ChildMalNodeList;
 
                 foreach (IMalNode node in kelvinDeviceList)
                 {
