@@ -90,8 +90,8 @@ namespace Elnolor
                 else                    // Counter reset channel.
                 {
                     strName = Resource.ResourceManager.GetString("K8055_Counter");
-                    string strName_1 = Resource.ResourceManager.GetString("K8055_Reset");
-                    strName = string.Format(strName + "-{0}", iChannelNo + " " + strName_1);
+                    string strReset = Resource.ResourceManager.GetString("K8055_Reset");
+                    strName = string.Format(strName + "-{0}", iChannelNo + " " + strReset);
                 }
 
                 // The counter is incremented before the switch, so the switch sees the index of

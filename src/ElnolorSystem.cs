@@ -89,9 +89,9 @@ namespace Elnolor
                 // Update channels SR
                 newChildNode.Comment = "K8055 Device";
 
-                List<IMalNode> kelvinDeviceList = newChildNode.ChildMalNodeList;
+                List<IMalNode> kelvinDeviceChannelList = newChildNode.ChildMalNodeList;
 
-                foreach (IMalNode node in kelvinDeviceList)
+                foreach (IMalNode node in kelvinDeviceChannelList)
                 {
                     dSampleRate = node.SampleRate; 
 
