@@ -29,6 +29,19 @@ namespace Elnolor.Tests
             Assert.Equal("System: DIAGNOSTICS mode", output.ToString().Trim());
         }
 
+        [Fact]
+        public void SettingTheSampleRateSetsItOnTheSystemNode()
+        {
+            MalConfigurationNode systemNode = new MalConfigurationNode("System", null);
+            CElnolorSystemConfig systemConfig = new CElnolorSystemConfig();
+            systemConfig.MalNode = systemNode;
+
+            systemConfig.SampleRate = 50;
+
+            Assert.Equal(50, systemNode.SampleRate);
+            Assert.Same(systemNode, systemConfig.ParentMalNode);
+        }
+
         /// <summary>
         /// All channels start at rate; the expected rates are those of positions 0-3, 4-16, 17-18
         /// and 19 after the event.
